@@ -132,7 +132,7 @@ public static class Scenes
 			GameObject grid = Make("Grid", drag);
 			for (int n = 1; n <= 2; n++)
 			{
-				SpotNoClick spot = Button(code + "_" + n, grid, 0, 100 - n * 60, code + "_" + n + "_off_kor", "KyungHyulBtn").AddComponent<SpotNoClick>();
+				SpotNoClick spot = Button("Spot_" + code + "_" + n, grid, 0, 100 - n * 60, code + "_" + n + "_off_kor", "KyungHyulBtn").AddComponent<SpotNoClick>();
 				spot._AcuNo = n;
 				spot.SelectedSpot = code;
 			}

@@ -4,7 +4,7 @@ public class History : MonoBehaviour {
 	void OnClick () {
 		switch (transform.name) {
 		case "back":
-			if(TouchControl.historyNo <0)
+			if(TouchControl.historyNo <= 1)
 				return;
 			
 			TouchControl.historyNo--;
@@ -13,13 +13,12 @@ public class History : MonoBehaviour {
 			TouchControl.zoom_in = true;
 			break;
 		case "next":
-			// Compares with the list capacity, not its count.
-			if(TouchControl.historyNo > TouchControl.History.Capacity)
+			if(TouchControl.historyNo >= TouchControl.History.Count)
 				return;
 			
 			TouchControl.historyNo++;
 			
-			TouchControl.Acupuncture = TouchControl.History[TouchControl.historyNo];
+			TouchControl.Acupuncture = TouchControl.History[TouchControl.historyNo-1];
 			TouchControl.zoom_in = true;
 			break;
 		default:

@@ -36,6 +36,8 @@ public class SpotNoClick : MonoBehaviour {
                 TouchControl.Acupuncture2 = "L_" + SelectedSpot + "_" + spot_no.ToString();
             }
             TouchControl.zoom_in = true;
+            TouchControl.History.Add(TouchControl.Acupuncture);
+            TouchControl.historyNo = TouchControl.History.Count;
 
             UISprite alpha = transform.FindChild("Background").GetComponent<UISprite>();
             string[] UiList = alpha.spriteName.Split('_');

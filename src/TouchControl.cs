@@ -207,6 +207,8 @@ public class TouchControl : MonoBehaviour
 			else { Acupuncture2 = Acupuncture; }
 
 			zoom_in = true;
+			History.Add(Acupuncture);
+			historyNo = History.Count;
         }
 
         nextTapTime = Time.time + 0.25f;   // non-tapped

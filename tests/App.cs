@@ -38,6 +38,14 @@ public abstract class AppTest : IDisposable
 	}
 
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
+	protected static Vector3 At(string name) { return Find(name).transform.position; }
+	protected static string Output(Action act)
+	{
+		TextWriter was = Console.Out, log = new StringWriter();
+		Console.SetOut(log);
+		try { act(); } finally { Console.SetOut(was); }
+		return log.ToString();
+	}
 	protected static T Get<T>(string name) where T : class { return Device.Find(name).GetComponent<T>(); }
 	protected static string Sprite(string name) { return Get<UISprite>(name).spriteName; }
 }
