@@ -11,10 +11,10 @@ public class ViewRack : MonoBehaviour {
 	static Dictionary<string, int> jj;
 
 	void OnClick () {
-		// Only "L.U" sets a camera target; any other spot name leaves the previous values as they
+		// Only "LU" sets a camera target; any other spot name leaves the previous values as they
 		// were.
 		switch(BtnControl.spot_name){
-		case "L.U" :
+		case "LU" :
 			rackPos = new Vector3(0.3f, 0.85f, 3);
 			rack_Distance = 25f;
 			rackCheck = true;
