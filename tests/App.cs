@@ -38,6 +38,7 @@ public abstract class AppTest : IDisposable
 	}
 
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
+	protected static string Line(string language, int n) { return File.ReadAllLines("Resources/InAppInfo_" + language + ".txt")[n]; }
 	protected static Vector3 At(string name) { return Find(name).transform.position; }
 	protected static string Output(Action act)
 	{

@@ -1,10 +1,8 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 public class MenuTests : AppTest
 {
-	static string Line(string language, int n) { return File.ReadAllLines("Resources/InAppInfo_" + language + ".txt")[n]; }
 	static string Label(string name) { return Get<UILabel>(name).text; }
 
 	[Fact]

@@ -1,12 +1,9 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class PurchaseTests : AppTest
 {
-	static string Line(string language, int n) { return File.ReadAllLines("Resources/InAppInfo_" + language + ".txt")[n]; }
-
 	[Fact]
 	public void FreeMeridianOpensItsTabAndClosesThePreviousOne()
 	{
