@@ -117,16 +117,18 @@ public static class Device
 		Deliver(() => Engine.Broadcast("OnTap", new TapGesture { Position = p, Selection = Pick(p) }), 1);
 	}
 
+	static Vector2 Centre { get { return new Vector2(Screen.width / 2f, Screen.height / 2f); } }
+
 	/// <summary>A one- or two-finger drag from the screen's centre, or from where the object AT shows.</summary>
 	public static void Drag(string message, float dx, float dy, int fingers, string at = null)
 	{
-		Vector2 p = at == null ? new Vector2(Screen.width / 2f, Screen.height / 2f) : OnScreen(at);
+		Vector2 p = at == null ? Centre : OnScreen(at);
 		Deliver(() => Engine.Broadcast(message, new DragGesture { Position = p, Selection = Pick(p), DeltaMove = new Vector2(dx, dy) }), fingers);
 	}
 
 	public static void Pinch(float delta)
 	{
-		Deliver(() => Engine.Broadcast("OnPinch", new PinchGesture { Position = new Vector2(Screen.width / 2f, Screen.height / 2f), Delta = delta }), 2);
+		Deliver(() => Engine.Broadcast("OnPinch", new PinchGesture { Position = Centre, Delta = delta }), 2);
 	}
 
 	public static void Key(KeyCode key) { Deliver(() => { }, 0, key); }
