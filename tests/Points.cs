@@ -78,6 +78,7 @@ public class PointTests : AppTest
 		Device.Run("click Spot_LU_2");
 		Device.Run("click back");
 		Assert.Equal("LU_1_kor", Sprite("ContentsPopup"));
+		Assert.Equal(At("model/KyungHyulKyungRack/L_LU_1"), At("TwinkleRight"));
 		Device.Run("click next");
 		Assert.Equal("LU_2_kor", Sprite("ContentsPopup"));
 	}
