@@ -47,6 +47,10 @@ public class MouseOrbit : MonoBehaviour {
 	}
 	
 	void OnDrag(DragGesture gesture) {
+		// No rotation until the target exists.
+		if (!target)
+			return;
+		
 		// Waits 0.25 s after a two-finger pan so leftover single-finger motion does not also
 		// rotate.
 		if (Time.time < nextDragTime) {

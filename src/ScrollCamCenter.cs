@@ -19,7 +19,7 @@ public class ScrollCamCenter : MonoBehaviour
         }
 
         RaycastHit hit;
-        if (Physics.Raycast(transform.position, Vector3.forward, out hit))
+        if (Physics.Raycast(transform.position, Vector3.forward, out hit) && hit.transform.parent && hit.transform.parent.parent)
         {
             // Takes the hit object's grandparent as the item; within 0.5 units of this x counts as
             // centred.

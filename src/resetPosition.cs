@@ -16,7 +16,7 @@ public class resetPosition : MonoBehaviour {
 		RaycastHit hit;
 		// Casts from the third camera along world forward.
 		var shot = Physics.Raycast(Camera.allCameras[2].transform.position, Vector3.forward, out hit,Mathf.Infinity);
-		if (shot) {
+		if (shot && hit.transform.parent && hit.transform.parent.parent) {
 			// Compares local x with the hit object's grandparent, within one unit.
 			if (Mathf.Abs(Camera.allCameras[2].transform.localPosition.x - hit.transform.parent.parent.localPosition.x) < 1) {
 			}
