@@ -2,7 +2,6 @@ using UnityEngine;
 
 
 using UnionAssets.FLE;
-using System.Collections.Generic;
 
 public class PurchaseConfirm : MonoBehaviour {
 
@@ -13,8 +12,6 @@ public class PurchaseConfirm : MonoBehaviour {
 	private static bool ListnersAdded = false;
 
 	public static string PurchaseItemName = null;
-
-	static Dictionary<string, int> jh;
 
 
 	void Awake()

@@ -104,7 +104,6 @@ public class TouchControl : MonoBehaviour
 
     UISprite Uislsp;
     GameObject obj;
-	static Dictionary<string, int> ji;	// 좌표 맞추기
 
     void Awake(){
         if(IABCheck){                                                                                                                               

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class ViewRack : MonoBehaviour {
 	public static Vector3 rackPos;
@@ -7,8 +6,6 @@ public class ViewRack : MonoBehaviour {
 	public static float rack_Distance;
 	
 	public static bool rackPathCheck;
-	
-	static Dictionary<string, int> jj;
 
 	void OnClick () {
 		// Only "LU" sets a camera target; any other spot name leaves the previous values as they
