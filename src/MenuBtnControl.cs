@@ -45,16 +45,15 @@ public class MenuBtnControl : MonoBehaviour {
 		}
 	}
 
-	void OnHover(bool isPressed){
+	void OnHover(bool isOver){
 		if (transform.name != "Home") {
 			return;
 		}
 
 		UISprite sprite = transform.FindChild ("Background").GetComponent<UISprite>();
-		// Despite its name, this flag is the NGUI hover state.
-		if (isPressed) {
+		if (isOver) {
 			sprite.spriteName = "home_on";
-		} else if( !isPressed) {
+		} else if( !isOver) {
 			sprite.spriteName = "home_off";
 		}
 	}

@@ -12,10 +12,10 @@ public class SpotNoClick : MonoBehaviour {
 
     void OnDisable()
     {
-        UISprite alpha = transform.FindChild("Background").GetComponent<UISprite>();
+        UISprite bg = transform.FindChild("Background").GetComponent<UISprite>();
         // Only the first two underscore parts are kept; the state and language are always rebuilt.
-        string[] UiList = alpha.spriteName.Split('_');
-        alpha.spriteName = UiList[0] + "_" + UiList[1] + "_off_" + MenuBtnControl.LanguageOption;
+        string[] UiList = bg.spriteName.Split('_');
+        bg.spriteName = UiList[0] + "_" + UiList[1] + "_off_" + MenuBtnControl.LanguageOption;
     }
 
     void OnClick()
@@ -39,9 +39,9 @@ public class SpotNoClick : MonoBehaviour {
             TouchControl.History.Add(TouchControl.Acupuncture);
             TouchControl.historyNo = TouchControl.History.Count;
 
-            UISprite alpha = transform.FindChild("Background").GetComponent<UISprite>();
-            string[] UiList = alpha.spriteName.Split('_');
-            alpha.spriteName = UiList[0] + "_" + UiList[1] + "_on_" + MenuBtnControl.LanguageOption;
+            UISprite bg = transform.FindChild("Background").GetComponent<UISprite>();
+            string[] UiList = bg.spriteName.Split('_');
+            bg.spriteName = UiList[0] + "_" + UiList[1] + "_on_" + MenuBtnControl.LanguageOption;
         }
     }
 }

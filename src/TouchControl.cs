@@ -199,10 +199,10 @@ public class TouchControl : MonoBehaviour
         	if(hit.transform.tag == "Body"){ return; }
             Acupuncture = hit.transform.name;        //선택한 혈자리 이름
 			// 혈자리 이름 나누기
-			string[] Raycast = Acupuncture.Split('_');
+			string[] names = Acupuncture.Split('_');
 			// 혈자리 방향
-			if(Raycast[0] == "R")	{ Acupuncture2 = "L_"+Raycast[1]+"_"+Raycast[2]; }
-			else if(Raycast[0] == "L")	{ Acupuncture2 = "R_"+Raycast[1]+"_"+Raycast[2]; }
+			if(names[0] == "R")	{ Acupuncture2 = "L_"+names[1]+"_"+names[2]; }
+			else if(names[0] == "L")	{ Acupuncture2 = "R_"+names[1]+"_"+names[2]; }
 			else { Acupuncture2 = Acupuncture; }
 
 			zoom_in = true;
@@ -365,8 +365,8 @@ public class TouchControl : MonoBehaviour
 		foreach(TrailRenderer go in AllTrailRenderer)	{ iTween.Stop(go.gameObject); }
 
 		string TagName = "Tween_"+KRname;
-		GameObject[] obj = GameObject.FindGameObjectsWithTag( TagName );
-		foreach(GameObject go in obj)
+		GameObject[] TweenObjs = GameObject.FindGameObjectsWithTag( TagName );
+		foreach(GameObject go in TweenObjs)
 		{
 			go.GetComponent<TweenPath>().Start();
 			go.GetComponent<TweenPath>().tween();
@@ -430,79 +430,79 @@ public class TouchControl : MonoBehaviour
 	void ActiveKyungRackBtn(string name, string no){	// 버튼 활성화
 		switch (name) {
 			case "LU":
-				GameObject KyungRackBtn01_go = GameObject.Find("KyungRackBtn01");
-				SelectKyungRackAcitve( KyungRackBtn01_go, no );
+				GameObject KyungRackBtn_go = GameObject.Find("KyungRackBtn01");
+				SelectKyungRackAcitve( KyungRackBtn_go, no );
 				break;
 
 			case "LI":
-				KyungRackBtn01_go = GameObject.Find("KyungRackBtn02");
-				SelectKyungRackAcitve( KyungRackBtn01_go, no );
+				KyungRackBtn_go = GameObject.Find("KyungRackBtn02");
+				SelectKyungRackAcitve( KyungRackBtn_go, no );
 				break;
 				
 			case "ST":
-				KyungRackBtn01_go = GameObject.Find("KyungRackBtn03");
-				SelectKyungRackAcitve( KyungRackBtn01_go, no );
+				KyungRackBtn_go = GameObject.Find("KyungRackBtn03");
+				SelectKyungRackAcitve( KyungRackBtn_go, no );
 				PanelScrollReset( no );
 				break;
 
 
 			case "SP":
-				KyungRackBtn01_go = GameObject.Find("KyungRackBtn04");
-				SelectKyungRackAcitve( KyungRackBtn01_go, no );
+				KyungRackBtn_go = GameObject.Find("KyungRackBtn04");
+				SelectKyungRackAcitve( KyungRackBtn_go, no );
 				break;
 
 			case "HT":
-				KyungRackBtn01_go = GameObject.Find("KyungRackBtn05");
-				SelectKyungRackAcitve( KyungRackBtn01_go, no );
+				KyungRackBtn_go = GameObject.Find("KyungRackBtn05");
+				SelectKyungRackAcitve( KyungRackBtn_go, no );
 				break;
 
 			case "SI":
-				KyungRackBtn01_go = GameObject.Find("KyungRackBtn06");
-				SelectKyungRackAcitve( KyungRackBtn01_go, no );
+				KyungRackBtn_go = GameObject.Find("KyungRackBtn06");
+				SelectKyungRackAcitve( KyungRackBtn_go, no );
 				break;
 				
 			case "BL":
-				KyungRackBtn01_go = GameObject.Find("KyungRackBtn07");
-				SelectKyungRackAcitve( KyungRackBtn01_go, no );
+				KyungRackBtn_go = GameObject.Find("KyungRackBtn07");
+				SelectKyungRackAcitve( KyungRackBtn_go, no );
 				PanelScrollReset( no );
 				break;
 				
 			case "KI":
-				KyungRackBtn01_go = GameObject.Find("KyungRackBtn08");
-				SelectKyungRackAcitve( KyungRackBtn01_go, no );
+				KyungRackBtn_go = GameObject.Find("KyungRackBtn08");
+				SelectKyungRackAcitve( KyungRackBtn_go, no );
 				PanelScrollReset( no );
 				break;
 
 			case "PC":
-				KyungRackBtn01_go = GameObject.Find("KyungRackBtn09");
-				SelectKyungRackAcitve( KyungRackBtn01_go, no );
+				KyungRackBtn_go = GameObject.Find("KyungRackBtn09");
+				SelectKyungRackAcitve( KyungRackBtn_go, no );
 				break;
 
 			case "TE":
-				KyungRackBtn01_go = GameObject.Find("KyungRackBtn10");
-				SelectKyungRackAcitve( KyungRackBtn01_go, no );
+				KyungRackBtn_go = GameObject.Find("KyungRackBtn10");
+				SelectKyungRackAcitve( KyungRackBtn_go, no );
 				break;
 
 			case "GB":
-				KyungRackBtn01_go = GameObject.Find("KyungRackBtn11");
-				SelectKyungRackAcitve( KyungRackBtn01_go, no );
+				KyungRackBtn_go = GameObject.Find("KyungRackBtn11");
+				SelectKyungRackAcitve( KyungRackBtn_go, no );
 				PanelScrollReset( no );
 				break;
 			
 			case "LR":
-				KyungRackBtn01_go = GameObject.Find("KyungRackBtn12");
-				SelectKyungRackAcitve( KyungRackBtn01_go, no );
+				KyungRackBtn_go = GameObject.Find("KyungRackBtn12");
+				SelectKyungRackAcitve( KyungRackBtn_go, no );
 				break;
 
 			case "GV":
-				KyungRackBtn01_go = GameObject.Find("KyungRackBtn13");
-				SelectKyungRackAcitve( KyungRackBtn01_go, no );
+				KyungRackBtn_go = GameObject.Find("KyungRackBtn13");
+				SelectKyungRackAcitve( KyungRackBtn_go, no );
 				PanelScrollReset( no );
 				break;
 
 			case "CV":
-				KyungRackBtn01_go = GameObject.Find("KyungRackBtn14");
-				SelectKyungRackAcitve( KyungRackBtn01_go, no );
+				KyungRackBtn_go = GameObject.Find("KyungRackBtn14");
+				SelectKyungRackAcitve( KyungRackBtn_go, no );
 				break;
 			
 			default:
@@ -519,10 +519,10 @@ public class TouchControl : MonoBehaviour
 		Splits1 = uisp.spriteName.Split('_');
 		uisp.spriteName = Splits1[0]+"_on_"+MenuBtnControl.LanguageOption;
 		// 선택 없어짐
-		GameObject[] AllKyungRackTab = GameObject.FindGameObjectsWithTag("KyungHyulBtn");
+		GameObject[] AllKyungHyulBtn = GameObject.FindGameObjectsWithTag("KyungHyulBtn");
 		UISprite uisp_;
 		string[] Splits2;		
-		foreach(GameObject go in AllKyungRackTab){
+		foreach(GameObject go in AllKyungHyulBtn){
 			uisp_ = go.transform.FindChild("Background").GetComponent<UISprite>();
 			Splits2 = uisp_.spriteName.Split('_');
 			uisp_.spriteName = Splits2[0]+"_"+Splits2[1]+"_off_"+MenuBtnControl.LanguageOption;
