@@ -178,7 +178,7 @@ public class TouchControl : MonoBehaviour
     {
     	Camera_distance = 20;
 
-        distance = new Vector3(0, (float)0.4, -3);
+        distance = new Vector3(0, 0.4f, -3);
 
 	    if (rigidbody){rigidbody.freezeRotation = true;}
 
@@ -401,8 +401,7 @@ public class TouchControl : MonoBehaviour
 
 	void SetContents(){     // acupuncture의 name값으로 이미지와 텍스트를 세팅
 		// 경혈 배경 셋팅
-		Transform UISp = ContentsPopup.transform;
-        Uislsp = UISp.gameObject.GetComponent<UISprite>();
+        Uislsp = ContentsPopup.GetComponent<UISprite>();
         Uislsp.alpha = 1.0f;
         Resources.UnloadUnusedAssets();
 		string[] names = Acupuncture.Split('_');
@@ -412,8 +411,7 @@ public class TouchControl : MonoBehaviour
 			obj =  Resources.Load(names[1]+"_"+names[2]) as GameObject;
     	    ContentsPopup.SetActive(true);
         	this.CloseButton.SetActive(true);
-        	UIAtlas tra = obj.GetComponent<UIAtlas>();
-        	Uislsp.atlas = tra;
+        	Uislsp.atlas = obj.GetComponent<UIAtlas>();
         	Uislsp.spriteName = names[1]+"_"+names[2]+"_"+MenuBtnControl.LanguageOption;
   		}else if( names.Length == 2 ){
 			ActiveKyungRackBtn( names[0], names[1] );			
@@ -421,8 +419,7 @@ public class TouchControl : MonoBehaviour
 			obj =  Resources.Load(names[0]+"_"+names[1]) as GameObject;
     	    ContentsPopup.SetActive(true);
         	this.CloseButton.SetActive(true);
-        	UIAtlas tra = obj.GetComponent<UIAtlas>();
-        	Uislsp.atlas = tra;
+        	Uislsp.atlas = obj.GetComponent<UIAtlas>();
         	Uislsp.spriteName = names[0]+"_"+names[1]+"_"+MenuBtnControl.LanguageOption;
   		}
 	}
@@ -541,7 +538,7 @@ public class TouchControl : MonoBehaviour
 			go.GetComponent<UIScrollView>().SetDragAmount(0, 0.0f, false);
 		}
 		else {										// 그것도 아니면 중간 값 찾아서 강제로 포커스 맞춰줌
-			float value = ((float)no-15.0f) / ((float)(go.transform.FindChild("Grid").childCount)-31.0f);
+			float value = (no-15.0f) / (go.transform.FindChild("Grid").childCount-31.0f);
 			go.GetComponent<UIScrollView>().SetDragAmount(0, value, false);
 		}
 	}
